@@ -125,6 +125,8 @@ public class MainBehaviour : MonoBehaviour
 		_movementRecorder.Initialize(_touchTime);
 		_state = State.IDLE;
 		Camera.main.transform.position = _cameraStartPosition;
+		_cameraFader.SetTo(_cameraStartPosition.x);
+		_glow.active = true;
 		_glowBehaviour.FadeOut();
 		_particleEmitter.emit = false;
 		_bar1.active = false;
