@@ -129,6 +129,7 @@ public class MainBehaviour : MonoBehaviour
 		_glow.active = true;
 		_glowBehaviour.FadeOut();
 		_particleEmitter.emit = false;
+		_particleEmitterAnalyze.emit = false;
 		_bar1.active = false;
 		_bar2.active = false;
 	}
