@@ -14,6 +14,20 @@ public static class Program
 
 	public static void Main()
 	{
+		GameObject main = Build();
+		Print("start");
+
+		string command;
+		while(!Application.quitRequested && (command = Console.ReadLine()) != null)
+		{
+			Run(command.Trim().Split(' ', 3), main);
+			Print(command);
+		}
+	}
+
+	// The scene as the Inspector sets it up, after Awake, Start and a first frame; returns the main object.
+	public static GameObject Build()
+	{
 		Screen.width = 480;
 		Screen.height = 800;
 
@@ -65,14 +79,7 @@ public static class Program
 		Send("Awake");
 		Send("Start");
 		Frame();
-		Print("start");
-
-		string command;
-		while(!Application.quitRequested && (command = Console.ReadLine()) != null)
-		{
-			Run(command.Trim().Split(' ', 3), main);
-			Print(command);
-		}
+		return main;
 	}
 
 	private static GameObject Add(string name, float x, float y, float z)
@@ -83,7 +90,7 @@ public static class Program
 		return gameObject;
 	}
 
-	private static void Run(string[] words, GameObject main)
+	public static void Run(string[] words, GameObject main)
 	{
 		switch(words[0])
 		{

@@ -72,40 +72,22 @@ public class BehaviourTests
 		Assert.True(renderer.enabled);
 		Assert.InRange(bar.transform.localScale.y, 0.0f, 0.999f);
 	}
-	// J6 with J3: a back during the analysis stops its particles, and the fingerprint's glow shows again for the next touch.
+
+	// J6 with J3, in the example's scene: a back during the analysis stops its particles, and the fingerprint's glow shows again for the next touch.
 	[Fact]
 	public void BackDuringTheAnalysisStopsItsParticlesAndBringsBackTheGlow()
 	{
-		Screen.width = 480;
-		Screen.height = 800;
-		new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0.0f, 0.0f, -10.0f);
-		MainBehaviour main = new GameObject("Main").AddComponent<MainBehaviour>();
-		main._fingerprint = new GameObject("Fingerprint");
-		main._fingerprint.AddComponent<Collider>().size = new Vector3(3.0f, 3.0f, 1.0f);
-		main._glow = Make<GlowBehaviour>(0.0f, 0.0f);
-		main._particleObject = new GameObject("Touch Particles");
-		main._particleObject.AddComponent<ParticleEmitter>();
-		main._particleObjectAnalize = new GameObject("Analysis Particles");
-		ParticleEmitter analysis = main._particleObjectAnalize.AddComponent<ParticleEmitter>();
-		main._bar1 = new GameObject("Bar 1");
-		main._bar2 = new GameObject("Bar 2");
-		main.gameObject.SendMessage("Awake");
-		Input.escapeDown = true;
-		Step(main.gameObject, 0.05f);
-		Input.escapeDown = false;
-		Input.mouseHeld = true;
-		Input.mousePosition = new Vector3(240.0f, 400.0f, 0.0f);
-		for(int i = 0; i < 100; ++i)
+		GameObject main = Program.Build();
+		MainBehaviour behaviour = main.GetComponent<MainBehaviour>();
+		ParticleEmitter analysis = behaviour._particleObjectAnalize.GetComponent<ParticleEmitter>();
+		foreach(string command in new[] { "back", "down 240 400", "wait 4.7", "up" })
 		{
-			Step(main.gameObject, 0.05f);
+			Program.Run(command.Split(' '), main);
 		}
-		Input.mouseHeld = false;
 		Assert.True(analysis.emit);
-		Assert.False(main._glow.active);
-		Input.escapeDown = true;
-		Step(main.gameObject, 0.05f);
-		Input.escapeDown = false;
+		Assert.False(behaviour._glow.active);
+		Program.Run(new[] { "back" }, main);
 		Assert.False(analysis.emit);
-		Assert.True(main._glow.active);
+		Assert.True(behaviour._glow.active);
 	}
 }
