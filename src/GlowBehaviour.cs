@@ -11,8 +11,7 @@ public class GlowBehaviour : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		Color c = new Color(1.0f, 0.0f, 0.0f, 0.0f);
-		renderer.material.SetColor("_TintColor", c);
+		renderer.material.SetColor("_TintColor", new Color(1.0f, 0.0f, 0.0f, 0.0f));
 	}
 	
 	// Update is called once per frame
@@ -22,8 +21,7 @@ public class GlowBehaviour : MonoBehaviour
 		
 		if(_fader.IsFading())
 		{
-			Color c = new Color(1.0f, 0.0f, 0.0f, _fader.GetValue());
-			renderer.material.SetColor("_TintColor", c);
+			renderer.material.SetColor("_TintColor", new Color(1.0f, 0.0f, 0.0f, _fader.GetValue()));
 		}
 	}
 	

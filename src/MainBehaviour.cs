@@ -361,21 +361,18 @@ public class MainBehaviour : MonoBehaviour
 	
 	private void OnGUIIdle()
 	{
-		string s = "Scanner Ready - Touch to Start";
-		GUI.Label(new Rect(0, 320, 320, 80), s, _skin.label);
+		GUI.Label(new Rect(0, 320, 320, 80), "Scanner Ready - Touch to Start", _skin.label);
 	}
 	
 	private void OnGUITouch()
 	{
-		string s = "Collecting Data " + _points;
-		GUI.Label(new Rect(0, 320, 320, 80), s, _skin.label);
+		GUI.Label(new Rect(0, 320, 320, 80), "Collecting Data " + _points, _skin.label);
 	}
 	
 	
 	private void OnGUIAnalizing()
 	{
-		string s = "Analyzing Individual Characteristics " + _points;
-		GUI.Label(new Rect(0, 350, 320, 80), s, _skin.label);
+		GUI.Label(new Rect(0, 350, 320, 80), "Analyzing Individual Characteristics " + _points, _skin.label);
 	}
 	
 	public GUIStyle _adStyle;

@@ -63,8 +63,7 @@ public class Fader
 		float percent = (_value - _fromLastValue) / (_target - _fromLastValue);
 		percent = (Mathf.Cos(percent * Mathf.PI + Mathf.PI) + 1f) / 2f;
 		
-		float ret = _fromLastValue + percent * (_target - _fromLastValue);
-		return ret;
+		return _fromLastValue + percent * (_target - _fromLastValue);
 		
 	}
 
