@@ -50,18 +50,18 @@ public class MainBehaviour : MonoBehaviour
 		_bar1.active = false;
 		_bar2.active = false;
 		
-		Texture2D[] _faces = new Texture2D[9];
-		_faces[0] = _ausgelassen;
-		_faces[1] = _boese;
-		_faces[2] = _peinlich;
-		_faces[3] = _traurig;
-		_faces[4] = _ueberrascht;
-		_faces[5] = _verliebt;
-		_faces[6] = _verschlagen;
-		_faces[7] = _weinen;
-		_faces[8] = _zufrieden;
+		Texture2D[] faces = new Texture2D[9];
+		faces[0] = _ausgelassen;
+		faces[1] = _boese;
+		faces[2] = _peinlich;
+		faces[3] = _traurig;
+		faces[4] = _ueberrascht;
+		faces[5] = _verliebt;
+		faces[6] = _verschlagen;
+		faces[7] = _weinen;
+		faces[8] = _zufrieden;
 		
-		_texts = new TextResources(_faces);
+		_texts = new TextResources(faces);
 		
 		_startCount = PlayerPrefs.GetInt("StartCount", 0);
 		_startCount++;
